@@ -23,8 +23,8 @@ public sealed class ManualPlaytestConfig
     [JsonPropertyName("register")] public bool Register { get; set; } = true;
     [JsonPropertyName("auto_join_queue")] public bool AutoJoinQueue { get; set; } = true;
     [JsonPropertyName("mode")] public GameMode Mode { get; set; } = GameMode.TeamDeathmatch;
-    [JsonPropertyName("team_size")] public TeamSizeMode TeamSize { get; set; } = TeamSizeMode.TwoByTwo;
-    [JsonPropertyName("fill_mode")] public QueueFillMode FillMode { get; set; } = QueueFillMode.WithBots;
+    [JsonPropertyName("team_size")] public TeamSizeMode TeamSize { get; set; } = TeamSizeMode.Duo;
+    [JsonPropertyName("fill_mode")] public QueueFillMode FillMode { get; set; } = QueueFillMode.StartWithBots;
 }
 
 public sealed class ClientConfig

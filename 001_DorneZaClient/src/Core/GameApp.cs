@@ -98,7 +98,11 @@ public sealed class GameApp
                 Raylib.BeginDrawing();
                 Raylib.ClearBackground(new Color(26, 28, 33, 255));
                 if (_play.IsActive) _play.UpdateAndDraw();
-                else _menu.UpdateAndDraw();
+                else
+                {
+                    _menu.UpdateAndDraw();
+                    HudUI.UpdateAndDraw(Raylib.GetScreenWidth());
+                }
                 LoginUI.UpdateAndDraw();
                 Raylib.EndDrawing();
 

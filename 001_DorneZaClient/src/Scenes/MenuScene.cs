@@ -7,6 +7,7 @@ using DorneZa.Shared.Protocol;
 using MessagePack;
 using System.Numerics;
 using Raylib_CsLo;
+using OpCode = DorneZa.Shared.Protocol.OpCode;
 
 namespace DorneZa.Client.Scenes;
 
@@ -25,7 +26,7 @@ public sealed class MenuScene
     private Rectangle _login, _register, _queue, _cancel, _fill, _team;
     private GameMode _mode = GameMode.Deathmatch;
     private TeamSizeMode _teamSize = TeamSizeMode.Solo;
-    private QueueFillMode _fillMode = QueueFillMode.Players;
+    private QueueFillMode _fillMode = QueueFillMode.HumansOnly;
     private string _status = "آماده نبرد";
     private bool _queuePending;
     /// <summary>
@@ -145,7 +146,7 @@ public sealed class MenuScene
 
         // These arrays are matched by index with each other and with _modes. Index 3 (Survival)
         // and index 0 (Duel) also get special icon and caption text below.
-        var modeValues = new[] { GameMode.Deathmatch, GameMode.FreeForAll, GameMode.TeamDeathmatch, GameMode.Survival };
+        var modeValues = new[] { GameMode.Duel, GameMode.Deathmatch, GameMode.TeamDeathmatch, GameMode.Survival };
         var titles = new[] { "DUEL", "ARENA", "TEAMS", "SURVIVAL" };
         var subtitles = new[] { "دوئل / PvP", "نبرد آزاد / PvP", "نبرد تیمی / PvP", "موج های دشمن / PvE" };
         for (int index = 0; index < 4; index++)
@@ -204,8 +205,8 @@ public sealed class MenuScene
             if (!_queuePending && Raylib.CheckCollisionPointRec(mouse, _modes[index]))
             {
                 _mode = modeValues[index];
-                // Choosing Survival forces the fill mode to BotsWhenIdle.
-                if (_mode == GameMode.Survival) _fillMode = QueueFillMode.BotsWhenIdle;
+                // Choosing Survival forces the fill mode to StartWithBots.
+                if (_mode == GameMode.Survival) _fillMode = QueueFillMode.StartWithBots;
                 _app.Audio.Play(AssetKey.ClickSound);
             }
         if (Raylib.CheckCollisionPointRec(mouse, _login))
@@ -266,7 +267,7 @@ public sealed class MenuScene
             var status = MessagePackSerializer.Deserialize<QueueStatus>(payload);
             _status = $"بازیکن: {status.PlayerCount}/{status.MaxPlayers}";
         }
-        else if (op == OpCode.QueueVote)
+        else if (op == OpCode.QueueVotePrompt)
         {
             var vote = MessagePackSerializer.Deserialize<QueueVotePrompt>(payload);
             _voteQueue = vote.QueueId; _voteRound = vote.VoteRound;
@@ -280,7 +281,7 @@ public sealed class MenuScene
             // Updates for any queue other than the one currently shown are ignored.
             if (vote.QueueId == _voteQueue) { _waitVotes = vote.WaitVotes; _botVotes = vote.BotVotes; }
         }
-        else if (op is OpCode.MatchStart or OpCode.QueueRemoved or OpCode.QueueClosed)
+        else if (op is OpCode.MatchStarted or OpCode.QueueLeft or OpCode.QueueClosed)
         {
             _queuePending = false;
             _voteQueue = null;
@@ -291,7 +292,7 @@ public sealed class MenuScene
     private void Vote(bool bots)
     {
         // Only called while _voteQueue is non-null, which the null-forgiving operator relies on.
-        _app.Net.SendReliable(OpCode.QueueVoteResponse, new QueueVoteRequest { QueueId = _voteQueue!, StartWithBots = bots });
+        _app.Net.SendReliable(OpCode.QueueVoteRequest, new QueueVoteRequest { QueueId = _voteQueue!, StartWithBots = bots });
     }
 
     private void DrawVote()
@@ -314,8 +315,8 @@ public sealed class MenuScene
 
     private string FillLabel() => _fillMode switch
     {
-        QueueFillMode.Players => "بازیکنان / PvP",
-        QueueFillMode.BotsAfterWait => "انتظار + بات",
+        QueueFillMode.HumansOnly => "بازیکنان / PvP",
+        QueueFillMode.AllowBots => "انتظار + بات",
         _ => "فوری با بات"
     };
 

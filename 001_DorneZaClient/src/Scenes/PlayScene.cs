@@ -36,6 +36,7 @@ public sealed class PlayScene
     public PlayScene(GameApp app)
     {
         _app = app;
+        _testAutoplay = Environment.GetEnvironmentVariable("AGF_TEST_AUTOPLAY") == "1";
         _app.Net.OnMessage += OnMessage;
     }
 
@@ -111,7 +112,7 @@ public sealed class PlayScene
         // is known.
         if (Raylib.IsKeyPressed(KeyboardKey.KEY_ESCAPE))
         {
-            _app.Net.SendReliable(OpCode.LeaveMatch, new LeaveMatchRequest { MatchId = _assignment?.MatchId ?? _snapshot?.MatchId ?? "" });
+            _app.Net.SendReliable(OpCode.LeaveMatchRequest, new LeaveMatchRequest { MatchId = _assignment?.MatchId ?? _snapshot?.MatchId ?? "" });
             _app.GoToMenu();
         }
         if (_damageFlash > 0)
@@ -137,27 +138,27 @@ public sealed class PlayScene
                     _assignment = MessagePackSerializer.Deserialize<MatchAssigned>(payload);
                     break;
                 }
-                case OpCode.MatchStarting:
+                case OpCode.MatchStarted:
                     _app.Net.MarkInMatch();
                     _app.Audio.Play(AssetKey.MatchFoundSound);
                     Activate();
                     break;
-                case OpCode.StateSnapshot:
+                case OpCode.ServerStateSnapshot:
                     var next = MessagePackSerializer.Deserialize<ServerStateSnapshot>(payload);
                     // A snapshot replaces the current one only if it is the first, belongs to a
                     // different match, or has a higher tick; out-of-order or duplicate unreliable
                     // packets with an equal or lower tick are dropped.
                     if (_snapshot is null || next.MatchId != _snapshot.MatchId || next.Tick > _snapshot.Tick) { _snapshot = next; }
-                    // A snapshot or result can arrive before MatchStarting, so either one
+                    // A snapshot or result can arrive before MatchStarted, so either one
                     // activates the scene by itself.
                     if (!IsActive) Activate();
                     break;
-                case OpCode.MatchCancelled:
+                case OpCode.ReturnToLobby:
                 case OpCode.MatchEnded:
                     _app.Net.MarkInLobby();
                     Deactivate();
                     break;
-                case OpCode.PlayerLeftMatch:
+                case OpCode.LeaveMatchResult:
                     _app.Net.MarkInLobby();
                     _status = "مسابقه تمام شد";
                     break;
@@ -165,22 +166,22 @@ public sealed class PlayScene
                     _result = MessagePackSerializer.Deserialize<MatchResult>(payload);
                     if (!IsActive) Activate();
                     break;
-                case OpCode.ShotFired:
+                case OpCode.ShotEvent:
                     _traces.Add((MessagePackSerializer.Deserialize<ShotEvent>(payload), Raylib.GetTime()));
                     _app.Audio.Play(AssetKey.ShootSound);
                     break;
-                case OpCode.HitConfirmed:
+                case OpCode.HitEvent:
                     var hit = MessagePackSerializer.Deserialize<HitEvent>(payload);
                     // The hit marker shows only when the local player is the attacker, but the hit
                     // sound plays for every confirmed hit.
                     if (hit.AttackerPlayerId == _assignment?.PlayerId) _hitMarker = 0.22f;
                     _app.Audio.Play(AssetKey.HitSound);
                     break;
-                case OpCode.DamageApplied:
+                case OpCode.DamageEvent:
                     var damage = MessagePackSerializer.Deserialize<DamageEvent>(payload);
                     if (damage.VictimPlayerId == _assignment?.PlayerId) _damageFlash = 0.35f;
                     break;
-                case OpCode.KillConfirmed:
+                case OpCode.KillEvent:
                     var kill = MessagePackSerializer.Deserialize<KillEvent>(payload);
                     _app.Audio.Play(AssetKey.KillSound);
                     AddKillFeed(kill);
@@ -257,10 +258,10 @@ public sealed class PlayScene
                 command.MoveX = approach ? wd.X : 0;
                 command.MoveY = approach ? wd.Y : 0;
                 command.AimX = ta.X; command.AimY = ta.Y; command.FireHeld = true;
-                command.Reload = self.Ammo == 0; command.Weapon = WeaponKind.Sniper;
+                command.Reload = self.Ammo == 0; command.Weapon = WeaponKind.Marksman;
             }
         }
-        _app.Net.SendUnreliable(OpCode.ClientInput, command);
+        _app.Net.SendUnreliable(OpCode.ClientInputCommand, command);
     }
 
 /// <summary>
@@ -271,10 +272,10 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
     private WeaponKind SelectedWeapon()
     {
         if (Raylib.IsKeyPressed(KeyboardKey.KEY_ONE)) _selectedWeapon = WeaponKind.Pistol;
-        if (Raylib.IsKeyPressed(KeyboardKey.KEY_TWO)) _selectedWeapon = WeaponKind.AK47;
-        if (Raylib.IsKeyPressed(KeyboardKey.KEY_THREE)) _selectedWeapon = WeaponKind.SMG;
+        if (Raylib.IsKeyPressed(KeyboardKey.KEY_TWO)) _selectedWeapon = WeaponKind.Ak47;
+        if (Raylib.IsKeyPressed(KeyboardKey.KEY_THREE)) _selectedWeapon = WeaponKind.Smg;
         if (Raylib.IsKeyPressed(KeyboardKey.KEY_FOUR)) _selectedWeapon = WeaponKind.Shotgun;
-        if (Raylib.IsKeyPressed(KeyboardKey.KEY_FIVE)) _selectedWeapon = WeaponKind.Sniper;
+        if (Raylib.IsKeyPressed(KeyboardKey.KEY_FIVE)) _selectedWeapon = WeaponKind.Marksman;
         return _selectedWeapon;
     }
 
@@ -471,7 +472,7 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
         return new((Raylib.GetScreenWidth() - 1920f * scale) / 2 + x * scale, 104 + (Raylib.GetScreenHeight() - 150 - 1080f * scale) / 2 + y * scale);
     }
     private static string ModeFa(GameMode mode) => mode switch { GameMode.TeamDeathmatch => "تیم دث مچ", GameMode.Duel => "دوئل", GameMode.Survival => "بقا / PvE", _ => "دث مچ" };
-    private static string WeaponFa(WeaponKind weapon) => weapon switch { WeaponKind.AK47 => "AK-47", WeaponKind.SMG => "SMG", WeaponKind.Shotgun => "شاتگان", WeaponKind.Sniper => "تک تیر", _ => "کلت" };
+    private static string WeaponFa(WeaponKind weapon) => weapon switch { WeaponKind.Ak47 => "AK-47", WeaponKind.Smg => "SMG", WeaponKind.Shotgun => "شاتگان", WeaponKind.Marksman => "تک تیر", _ => "کلت" };
     private void AddKillFeed(KillEvent kill)
     {
         var killer = NameFor(kill.KillerPlayerId); var victim = NameFor(kill.VictimPlayerId);
@@ -484,7 +485,7 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
     /// <summary>
     /// Weapons without their own sprite fall back to the pistol sprite.
     /// </summary>
-    private static AssetKey WeaponAsset(WeaponKind weapon) => weapon switch { WeaponKind.AK47 => AssetKey.Ak47Sprite, WeaponKind.SMG => AssetKey.SmgSprite, _ => AssetKey.PistolSprite };
+    private static AssetKey WeaponAsset(WeaponKind weapon) => weapon switch { WeaponKind.Ak47 => AssetKey.Ak47Sprite, WeaponKind.Smg => AssetKey.SmgSprite, _ => AssetKey.PistolSprite };
     private void DrawTraces()
     {
         // Shot traces last 0.12 s after the event arrives.

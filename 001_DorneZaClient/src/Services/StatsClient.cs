@@ -30,7 +30,7 @@ public sealed class StatsClient {
     _pullIntervalMs = Math.Max(500, pullIntervalMs);
 
     _net.OnMessage += (op, payload) => {
-      if (op == OpCode.S_STATS) {
+      if (op == OpCode.StatsSnapshot) {
         // Stats fields and Leaderboard are replaced whole before the events fire, so handlers read
         // a consistent snapshot.
         var s = MessagePackSerializer.Deserialize<StatsSnapshot>(payload);
@@ -43,7 +43,7 @@ public sealed class StatsClient {
         return;
       }
 
-      if (op == OpCode.S_LEADERBOARD) {
+      if (op == OpCode.LeaderboardSnapshot) {
         var lb = MessagePackSerializer.Deserialize<LeaderboardSnapshot>(payload);
         // A null row list becomes an empty array so readers never need a null check.
         Leaderboard = lb.Rows ?? Array.Empty<LeaderboardEntry>();
@@ -59,7 +59,7 @@ public sealed class StatsClient {
 
     var now = DateTime.UtcNow;
     if ((now - _lastStatsPull).TotalMilliseconds >= _pullIntervalMs) {
-      _net.SendReliable(OpCode.C_STATS, new StatsRequest());
+      _net.SendReliable(OpCode.StatsRequest, new StatsRequest());
       _lastStatsPull = now;
     }
 
@@ -67,7 +67,7 @@ public sealed class StatsClient {
     // do not require a manual log-out / log-in refresh.
     var leaderboardPullMs = Math.Max(_pullIntervalMs * 2, 2500);
     if ((now - _lastLeaderboardPull).TotalMilliseconds >= leaderboardPullMs) {
-      _net.SendReliable(OpCode.C_LEADERBOARD, new LeaderboardRequest { Limit = _leaderboardLimit });
+      _net.SendReliable(OpCode.LeaderboardRequest, new LeaderboardRequest { Limit = _leaderboardLimit });
       _lastLeaderboardPull = now;
     }
   }
@@ -82,7 +82,7 @@ public sealed class StatsClient {
     // Unforced requests within 500 ms of the last leaderboard pull are dropped.
     if (!force && (now - _lastLeaderboardPull).TotalMilliseconds < 500) return;
 
-    _net.SendReliable(OpCode.C_LEADERBOARD, new LeaderboardRequest { Limit = _leaderboardLimit });
+    _net.SendReliable(OpCode.LeaderboardRequest, new LeaderboardRequest { Limit = _leaderboardLimit });
     _lastLeaderboardPull = now;
   }
 

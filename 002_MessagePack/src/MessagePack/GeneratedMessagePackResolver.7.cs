@@ -116,6 +116,25 @@ namespace MessagePack
                     }
 
                     /// <summary>
+                    /// Uses the same scheme as GameModeFormatter: WeaponKind travels as its integer
+                    /// value.
+                    /// </summary>
+                    internal sealed class WeaponKindFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::DorneZa.Shared.Protocol.WeaponKind>
+                    {
+                        public void Serialize(ref global::MessagePack.MessagePackWriter writer, global::DorneZa.Shared.Protocol.WeaponKind value, global::MessagePack.MessagePackSerializerOptions options)
+                        {
+                            writer.Write((int)value);
+                            return;
+                        }
+
+                        public global::DorneZa.Shared.Protocol.WeaponKind Deserialize(ref global::MessagePack.MessagePackReader reader, global::MessagePack.MessagePackSerializerOptions options)
+                        {
+                            return (global::DorneZa.Shared.Protocol.WeaponKind)reader.ReadInt32();
+                        }
+
+                    }
+
+                    /// <summary>
                     /// Encodes SessionResult as a map keyed by property-name strings. The reader
                     /// accepts keys in any order and tolerates missing or extra ones.
                     /// </summary>
