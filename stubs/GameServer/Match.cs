@@ -21,7 +21,7 @@ public sealed class Match
     };
 
     private const float Radius = 16, Speed = 260, DashSpeed = 780, DashTime = 0.15f, DashCooldown = 2;
-    private const float RespawnDelay = 3, BotSpread = 0.1f;
+    private const float RespawnDelay = 3, BotSpread = 0.1f, BotFireInterval = 0.4f;
     private const int MaxHp = 100, KillLimit = 10, MaxRounds = 10, MaxWaves = 5;
 
     private static readonly Vector2[] Left = [new(120, 540), new(120, 300), new(120, 780), new(120, 140), new(120, 940), new(240, 540)];
@@ -338,7 +338,8 @@ public sealed class Match
             return;
         }
         if (!fighter.Input.FireHeld || fighter.Cooldown > 0) return;
-        fighter.Cooldown = weapon.Interval;
+        // Bots fire no faster than BotFireInterval, so that a human can answer them.
+        fighter.Cooldown = fighter.IsBot ? MathF.Max(weapon.Interval, BotFireInterval) : weapon.Interval;
         fighter.Ammo[fighter.Weapon]--;
         Shoot(fighter, weapon);
     }
