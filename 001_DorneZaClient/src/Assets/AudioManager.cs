@@ -37,8 +37,8 @@ public sealed class AudioManager
         foreach (var key in SoundKeys)
         {
             var path = Path.Combine(_root, "sounds", $"{key}.wav");
-            var sound = File.Exists(path) ? Raylib.LoadSound(path) : default;
-            if (File.Exists(path) && Raylib.IsSoundValid(sound)) _sounds[key] = sound;
+            var sound = File.Exists(path) ? Raylib.LoadSound(path) : (Sound?)null;
+            if (sound is { } loaded && Raylib.IsSoundValid(loaded)) _sounds[key] = loaded;
             else Log($"could not load {path}");
         }
     }

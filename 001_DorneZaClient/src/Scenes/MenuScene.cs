@@ -18,9 +18,9 @@ namespace DorneZa.Client.Scenes;
 /// </summary>
 public sealed class MenuScene
 {
-    private static readonly Color Background = new(19, 21, 24, 255);
-    private static readonly Color Surface = new(29, 32, 35, 255);
-    private static readonly Color Accent = new(92, 230, 173, 255);
+    internal static readonly Color Background = new(19, 21, 24, 255);
+    internal static readonly Color Surface = new(29, 32, 35, 255);
+    internal static readonly Color Accent = new(92, 230, 173, 255);
     private readonly GameApp _app;
     private readonly Rectangle[] _modes = new Rectangle[4];
     private Rectangle _login, _register, _queue, _cancel, _fill, _team;
@@ -326,7 +326,7 @@ public sealed class MenuScene
         return value;
     }
 
-    private static void Button(Rectangle rect, string text, Color color, bool darkText = false)
+    internal static void Button(Rectangle rect, string text, Color color, bool darkText = false)
     {
         if (Raylib.CheckCollisionPointRec(Raylib.GetMousePosition(), rect))
             color = new Color((byte)Math.Min(color.r + 12, 255), (byte)Math.Min(color.g + 12, 255), (byte)Math.Min(color.b + 12, 255), color.a);

@@ -1,17 +1,16 @@
 using Raylib_CsLo;
 using DorneZa.Client.Auth;
 using DorneZa.Client.Rendering;
+using DorneZa.Client.Scenes;
 
 namespace DorneZa.Client.UI;
 
 /// <summary>
 /// The account dialog over the lobby: a login form (username, password) and a registration form
-/// (username, display name, password). It hides once the server accepts the account.
+/// (username, display name, password), drawn with MenuScene's colours and buttons. It hides once
+/// the server accepts the account.
 /// </summary>
 public sealed class LoginOverlay {
-  private static readonly Color Background = new(19, 21, 24, 255);
-  private static readonly Color Surface = new(29, 32, 35, 255);
-  private static readonly Color Accent = new(92, 230, 173, 255);
   private const int Username = 0, DisplayName = 1, Password = 2;
   private static readonly string[] Labels = ["نام کاربری", "نام نمایشی", "رمز عبور"];
 
@@ -61,7 +60,7 @@ public sealed class LoginOverlay {
       _fields[fields[i]] = new Rectangle(_panel.x + 30, _panel.y + 100 + i * 70, w - 60, 40);
     _submit = new Rectangle(_panel.x + 30, _panel.y + h - 86, 190, 42);
     _switch = new Rectangle(_panel.x + w - 220, _panel.y + h - 86, 190, 42);
-    _close = new Rectangle(_panel.x + w - 48, _panel.y + 18, 30, 30);
+    _close = new Rectangle(_panel.x + w - 58, _panel.y + 18, 40, 40);
   }
 
   private void HandleInput() {
@@ -101,16 +100,16 @@ public sealed class LoginOverlay {
 
   private void Draw() {
     Raylib.DrawRectangle(0, 0, Raylib.GetScreenWidth(), Raylib.GetScreenHeight(), new Color(0, 0, 0, 180));
-    Raylib.DrawRectangleRec(_panel, Surface);
-    Raylib.DrawRectangleLinesEx(_panel, 1, Accent);
+    Raylib.DrawRectangleRec(_panel, MenuScene.Surface);
+    Raylib.DrawRectangleLinesEx(_panel, 1, MenuScene.Accent);
     TextRenderer.Draw(_register ? "ثبت نام" : "ورود به حساب", (int)_panel.x + 30, (int)_panel.y + 26, 26, Raylib.RAYWHITE);
-    Button(_close, "X", Surface, false);
+    MenuScene.Button(_close, "X", MenuScene.Surface);
 
     foreach (var field in Fields) {
       var rect = _fields[field];
       TextRenderer.Draw(Labels[field], (int)rect.x, (int)rect.y - 24, 16, Raylib.LIGHTGRAY);
-      Raylib.DrawRectangleRec(rect, Background);
-      Raylib.DrawRectangleLinesEx(rect, field == _focus ? 2 : 1, field == _focus ? Accent : new Color(58, 63, 67, 255));
+      Raylib.DrawRectangleRec(rect, MenuScene.Background);
+      Raylib.DrawRectangleLinesEx(rect, field == _focus ? 2 : 1, field == _focus ? MenuScene.Accent : new Color(58, 63, 67, 255));
       if (field == Password) {
         // The password is drawn as dots, one per character, up to the field's width.
         for (var i = 0; i < _values[field].Length && 14 + i * 14 < rect.width - 10; i++)
@@ -120,14 +119,7 @@ public sealed class LoginOverlay {
     }
 
     TextRenderer.Draw(_message, (int)_panel.x + 30, (int)_submit.y - 30, 16, Raylib.GOLD);
-    Button(_submit, _register ? "ثبت نام" : "ورود", Accent, true);
-    Button(_switch, _register ? "ورود به حساب" : "ساخت حساب", Surface, false);
-  }
-
-  private static void Button(Rectangle rect, string text, Color color, bool darkText) {
-    if (Raylib.CheckCollisionPointRec(Raylib.GetMousePosition(), rect))
-      color = new Color(Math.Min(color.r + 12, 255), Math.Min(color.g + 12, 255), Math.Min(color.b + 12, 255), color.a);
-    Raylib.DrawRectangleRec(rect, color);
-    TextRenderer.Draw(text, (int)(rect.x + (rect.width - TextRenderer.Measure(text, 18)) * 0.5f), (int)rect.y + 9, 18, darkText ? Background : Raylib.RAYWHITE);
+    MenuScene.Button(_submit, _register ? "ثبت نام" : "ورود", MenuScene.Accent, true);
+    MenuScene.Button(_switch, _register ? "ورود به حساب" : "ساخت حساب", MenuScene.Surface);
   }
 }
