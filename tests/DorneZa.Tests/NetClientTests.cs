@@ -1,3 +1,5 @@
+using DorneZa.Client.Core;
+using DorneZa.Client.Scenes;
 using DorneZa.Shared.Protocol;
 using MessagePack;
 
@@ -40,5 +42,37 @@ public class NetClientTests
         client.Until(() => reason is not null, seconds: 15);
         Assert.False(client.Net.IsConnected);
         Assert.Equal(DorneZa.Client.Core.NetClient.State.Disconnected, client.Net.CurrentState);
+    }
+
+    [Fact]
+    public void Late_messages_of_a_left_match_do_not_reopen_the_play_scene_but_a_new_match_does()
+    {
+        using var peer = new TestPeer();
+        var app = new GameApp(TestClient.TempPath());
+        using var net = app.Net;
+        var play = new PlayScene(app);
+        var received = new List<OpCode>();
+        net.OnMessage += (op, _) => received.Add(op);
+        void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 2000 && !done(); i++) { net.Poll(); peer.Poll(); Thread.Sleep(5); }
+            Assert.True(done(), "timed out");
+        }
+        net.Connect("127.0.0.1", peer.Port);
+        Until(() => net.IsConnected);
+
+        peer.Send(OpCode.MatchAssigned, new MatchAssigned { MatchId = "m-1", PlayerId = "p-1" });
+        peer.Send(OpCode.MatchStarted, new MatchStarted { MatchId = "m-1" });
+        Until(() => play.IsActive);
+        play.Deactivate();
+
+        peer.Send(OpCode.ServerStateSnapshot, new ServerStateSnapshot { MatchId = "m-1", Tick = 9 });
+        peer.Send(OpCode.MatchResult, new MatchResult { MatchId = "m-1" });
+        Until(() => received.Contains(OpCode.MatchResult));
+        Assert.False(play.IsActive);
+
+        peer.Send(OpCode.ServerStateSnapshot, new ServerStateSnapshot { MatchId = "m-2", Tick = 1 });
+        Until(() => play.IsActive);
+        Assert.False(play.HasResult);
     }
 }

@@ -16,6 +16,7 @@ public sealed class PlayScene
     private ServerStateSnapshot? _snapshot;
     private MatchAssigned? _assignment;
     private MatchResult? _result;
+    private string? _closedMatchId;
     private int _sequence;
     private float _inputAccumulator;
     private float _hitMarker;
@@ -49,6 +50,8 @@ public sealed class PlayScene
     public void Deactivate()
     {
         IsActive = false;
+        // Late snapshots and results of the match closed here are dropped by OnMessage.
+        _closedMatchId = _assignment?.MatchId ?? _snapshot?.MatchId ?? _result?.MatchId ?? _closedMatchId;
         _snapshot = null;
         _assignment = null;
         _result = null;
@@ -145,12 +148,13 @@ public sealed class PlayScene
                     break;
                 case OpCode.ServerStateSnapshot:
                     var next = MessagePackSerializer.Deserialize<ServerStateSnapshot>(payload);
+                    if (next.MatchId == _closedMatchId) break;
                     // A snapshot replaces the current one only if it is the first, belongs to a
                     // different match, or has a higher tick; out-of-order or duplicate unreliable
                     // packets with an equal or lower tick are dropped.
                     if (_snapshot is null || next.MatchId != _snapshot.MatchId || next.Tick > _snapshot.Tick) { _snapshot = next; }
-                    // A snapshot or result can arrive before MatchStarted, so either one
-                    // activates the scene by itself.
+                    // A snapshot or result can arrive before MatchStarted, so either one of a
+                    // match not just closed activates the scene by itself.
                     if (!IsActive) Activate();
                     break;
                 case OpCode.ReturnToLobby:
@@ -163,7 +167,9 @@ public sealed class PlayScene
                     _status = "مسابقه تمام شد";
                     break;
                 case OpCode.MatchResult:
-                    _result = MessagePackSerializer.Deserialize<MatchResult>(payload);
+                    var result = MessagePackSerializer.Deserialize<MatchResult>(payload);
+                    if (result.MatchId == _closedMatchId) break;
+                    _result = result;
                     if (!IsActive) Activate();
                     break;
                 case OpCode.ShotEvent:
