@@ -97,12 +97,13 @@ public sealed class GameApp
                 Stats.Tick();
                 Raylib.BeginDrawing();
                 Raylib.ClearBackground(new Color(26, 28, 33, 255));
-                if (_play.IsActive) _play.UpdateAndDraw();
-                else
+                if (_play.IsActive)
                 {
-                    _menu.UpdateAndDraw();
-                    HudUI.UpdateAndDraw(Raylib.GetScreenWidth());
+                    _play.UpdateAndDraw();
+                    // The result view is the one with free room at its top right.
+                    if (_play.HasResult) HudUI.UpdateAndDraw(Raylib.GetScreenWidth());
                 }
+                else _menu.UpdateAndDraw();
                 LoginUI.UpdateAndDraw();
                 Raylib.EndDrawing();
 
