@@ -53,11 +53,7 @@ public class NetClientTests
         var play = new PlayScene(app);
         var received = new List<OpCode>();
         net.OnMessage += (op, _) => received.Add(op);
-        void Until(Func<bool> done)
-        {
-            for (var i = 0; i < 2000 && !done(); i++) { net.Poll(); peer.Poll(); Thread.Sleep(5); }
-            Assert.True(done(), "timed out");
-        }
+        void Until(Func<bool> done) => TestClient.Until(done, () => { net.Poll(); peer.Poll(); });
         net.Connect("127.0.0.1", peer.Port);
         Until(() => net.IsConnected);
 

@@ -67,15 +67,24 @@ public sealed class TestClient : IDisposable
     /// <summary>
     /// Polls as GameApp's frame does until the condition holds, failing after the timeout.
     /// </summary>
-    public void Until(Func<bool> done, double seconds = 10, Action? alsoPoll = null)
-    {
-        var clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < seconds)
+    public void Until(Func<bool> done, double seconds = 10, Action? alsoPoll = null) =>
+        Until(done, () =>
         {
             alsoPoll?.Invoke();
             Net.Poll();
             Auth.Tick();
             Stats.Tick();
+        }, seconds);
+
+    /// <summary>
+    /// Calls poll until the condition holds, failing after the timeout.
+    /// </summary>
+    public static void Until(Func<bool> done, Action poll, double seconds = 10)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < seconds)
+        {
+            poll();
             Thread.Sleep(5);
         }
         Assert.True(done(), "timed out");
