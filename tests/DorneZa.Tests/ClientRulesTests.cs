@@ -48,6 +48,8 @@ public class ClientRulesTests
     [InlineData("سلام world", "world \uFEE1\uFE8E\uFEE0\uFEB3")]
     [InlineData("a b سلام", "\uFEE1\uFE8E\uFEE0\uFEB3 a b")]
     [InlineData("plain text", "plain text")]
+    // A year in Persian digits keeps its left-to-right order beside a reversed word.
+    [InlineData("سال ۱۴۰۳", "۱۴۰۳ \uFEDD\uFE8E\uFEB3")]
     public void PersianText_shapes_letters_and_puts_words_in_display_order(string text, string display)
     {
         Assert.Equal(display, PersianText.ToDisplayText(text));

@@ -10,7 +10,7 @@ public static class PersianText
 {
     public static string ToDisplayText(string text)
     {
-        // Returns the text unchanged when it has no Arabic-block character, so plain Latin strings
+        // Returns the text unchanged when it has no right-to-left character, so plain Latin strings
         // skip all allocation.
         if (string.IsNullOrEmpty(text) || !text.Any(IsRtl))
             return text;
@@ -118,15 +118,17 @@ public static class PersianText
         return shaped.ToString();
     }
 
+    // Persian and Arabic-Indic digits lie in the Arabic block but are written left to right.
     private static bool IsRtl(char ch) =>
-        (ch >= '\u0600' && ch <= '\u06FF') ||
+        !char.IsDigit(ch) && (ch >= '\u0600' && ch <= '\u06FF') ||
         (ch >= '\uFB50' && ch <= '\uFEFF');
 
     /// <summary>
-    /// Any letter in the table can connect to the letter before it, but only letters with an
-    /// Initial form connect to the letter after.
+    /// Only letters with a Final form connect to the letter before them (hamza has none), and only
+    /// letters with an Initial form connect to the letter after.
     /// </summary>
-    private static bool CanJoinPrevious(char ch) => ArabicForms.ContainsKey(ch);
+    private static bool CanJoinPrevious(char ch) =>
+        ArabicForms.TryGetValue(ch, out var forms) && forms.Final != '\0';
 
     private static bool CanJoinNext(char ch) =>
         ArabicForms.TryGetValue(ch, out var forms) && forms.Initial != '\0';
