@@ -271,11 +271,11 @@ namespace MessagePack
                                     // The four-, five- and six-byte names jump to the shared
                                     // blocks below. Several members share each of these lengths.
                                     case 4:
-                                        goto LABEL_C;
+                                        goto L_FourByteKeys;
                                     case 5:
-                                        goto LABEL_D;
+                                        goto L_FiveByteKeys;
                                     case 6:
-                                        goto LABEL_E;
+                                        goto L_SixByteKeys;
                                     // Three eight-byte names are told apart by their packed
                                     // integer keys.
                                     case 8:
@@ -298,7 +298,7 @@ namespace MessagePack
                                 }
                             // This block handles only four-byte keys. An unmatched key skips its
                             // value and continues with the next pair, just as FAIL does.
-                            LABEL_C:
+                            L_FourByteKeys:
                                 switch (global::MessagePack.Internal.AutomataKeyGen.GetKey(ref stringKey))
                                 {
                                     case 1483565377:
@@ -318,7 +318,7 @@ namespace MessagePack
                                 }
                             // This block handles only five-byte keys, where the two move axes are
                             // the candidates.
-                            LABEL_D:
+                            L_FiveByteKeys:
                                 switch (global::MessagePack.Internal.AutomataKeyGen.GetKey(ref stringKey))
                                 {
                                     case 379659382605:
@@ -333,7 +333,7 @@ namespace MessagePack
                                 }
                             // This block handles only six-byte keys, which are the reload flag and
                             // the weapon.
-                            LABEL_E:
+                            L_SixByteKeys:
                                 switch (global::MessagePack.Internal.AutomataKeyGen.GetKey(ref stringKey))
                                 {
                                     case 110369643980114:
@@ -772,9 +772,9 @@ namespace MessagePack
                                         reader.Skip();
                                         continue;
                                     // Damage is the only six-byte name, so its check lives after
-                                    // the switch, at LABEL_5.
+                                    // the switch, at L_Damage.
                                     case 6:
-                                        goto LABEL_5;
+                                        goto L_Damage;
                                     case 7:
                                         if (global::MessagePack.Internal.AutomataKeyGen.GetKey(ref stringKey) != 28228210365063501)
                                         {
@@ -802,7 +802,7 @@ namespace MessagePack
                                 }
                             // This block is reached only for six-byte keys. A mismatch skips the
                             // value and continues with the next pair.
-                            LABEL_5:
+                            L_Damage:
                                 if (global::MessagePack.Internal.AutomataKeyGen.GetKey(ref stringKey) != 111494690595140)
                                 {
                                     reader.Skip();
