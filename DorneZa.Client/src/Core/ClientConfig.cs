@@ -17,9 +17,9 @@ public sealed class WindowConfig
 public sealed class ManualPlaytestConfig
 {
     [JsonPropertyName("enabled")] public bool Enabled { get; set; }
-    [JsonPropertyName("username")] public string Username { get; set; } = "stage4_player";
-    [JsonPropertyName("display_name")] public string DisplayName { get; set; } = "Stage4 Player";
-    [JsonPropertyName("password")] public string Password { get; set; } = "stage4-password";
+    [JsonPropertyName("username")] public string Username { get; set; } = "playtest_player";
+    [JsonPropertyName("display_name")] public string DisplayName { get; set; } = "Playtest Player";
+    [JsonPropertyName("password")] public string Password { get; set; } = "playtest-password";
     [JsonPropertyName("register")] public bool Register { get; set; } = true;
     [JsonPropertyName("auto_join_queue")] public bool AutoJoinQueue { get; set; } = true;
     [JsonPropertyName("mode")] public GameMode Mode { get; set; } = GameMode.TeamDeathmatch;
