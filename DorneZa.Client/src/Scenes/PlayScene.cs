@@ -288,10 +288,10 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
     private void DrawArena()
     {
         Raylib.DrawRectangle(0, 0, Raylib.GetScreenWidth(), Raylib.GetScreenHeight(), new Color(21, 24, 25, 255));
-        var topLeft = WorldToScreen(0, 0); var bottomRight = WorldToScreen(1920, 1080);
+        var topLeft = WorldToScreen(0, 0); var bottomRight = WorldToScreen(MapDefinition.Width, MapDefinition.Height);
         Raylib.DrawRectangleRec(new Rectangle(topLeft.X, topLeft.Y, bottomRight.X - topLeft.X, bottomRight.Y - topLeft.Y), new Color(29, 34, 35, 255));
-        for (var x = 0; x <= 1920; x += 120) Raylib.DrawLineEx(WorldToScreen(x, 0), WorldToScreen(x, 1080), 1, new Color(50, 58, 59, 100));
-        for (var y = 0; y <= 1080; y += 120) Raylib.DrawLineEx(WorldToScreen(0, y), WorldToScreen(1920, y), 1, new Color(50, 58, 59, 100));
+        for (var x = 0; x <= MapDefinition.Width; x += 120) Raylib.DrawLineEx(WorldToScreen(x, 0), WorldToScreen(x, MapDefinition.Height), 1, new Color(50, 58, 59, 100));
+        for (var y = 0; y <= MapDefinition.Height; y += 120) Raylib.DrawLineEx(WorldToScreen(0, y), WorldToScreen(MapDefinition.Width, y), 1, new Color(50, 58, 59, 100));
         Raylib.DrawRectangleLinesEx(new Rectangle(topLeft.X, topLeft.Y, bottomRight.X - topLeft.X, bottomRight.Y - topLeft.Y), 2, new Color(85, 105, 99, 255));
         foreach (var obstacle in MapDefinition.Obstacles)
         {
@@ -413,7 +413,7 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
         // 16:9 ratio, e.g. 720 px tall gives about 461×259.
         var size = MathF.Min(Raylib.GetScreenWidth(), Raylib.GetScreenHeight()) * 0.64f;
         var left = (Raylib.GetScreenWidth() - size) * 0.5f;
-        var mapHeight = size * 1080f / 1920f;
+        var mapHeight = size * MapDefinition.Height / MapDefinition.Width;
         var top = (Raylib.GetScreenHeight() - mapHeight) * 0.5f;
         Raylib.DrawRectangle((int)left, (int)top - 42, (int)size, (int)mapHeight + 42, new Color(19, 24, 25, 255));
         Raylib.DrawRectangleLinesEx(new Rectangle(left, top - 42, size, mapHeight + 42), 2, new Color(92, 230, 173, 210));
@@ -426,18 +426,18 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
             {
                 // Positions are clamped so fighters outside the world bounds are drawn on the
                 // panel edge.
-                var x = left + Math.Clamp(p.X / 1920f, 0, 1) * size;
-                var y = top + Math.Clamp(p.Y / 1080f, 0, 1) * mapHeight;
+                var x = left + Math.Clamp(p.X / MapDefinition.Width, 0, 1) * size;
+                var y = top + Math.Clamp(p.Y / MapDefinition.Height, 0, 1) * mapHeight;
                 var c = p.IsBot ? Raylib.RED : Raylib.SKYBLUE;
                 Raylib.DrawCircle((int)x, (int)y, p.IsBot ? 4 : 6, c);
             }
         }
-        foreach (var o in DorneZa.Shared.Game.MapDefinition.Obstacles)
+        foreach (var o in MapDefinition.Obstacles)
         {
-            var x = left + Math.Clamp(o.X / 1920f, 0, 1) * size;
-            var y = top + Math.Clamp(o.Y / 1080f, 0, 1) * mapHeight;
-            var w = o.Width / 1920f * size;
-            var h = o.Height / 1080f * mapHeight;
+            var x = left + Math.Clamp(o.X / MapDefinition.Width, 0, 1) * size;
+            var y = top + Math.Clamp(o.Y / MapDefinition.Height, 0, 1) * mapHeight;
+            var w = o.Width / MapDefinition.Width * size;
+            var h = o.Height / MapDefinition.Height * mapHeight;
             Raylib.DrawRectangle((int)x, (int)y, (int)w, (int)h, new Color(0, 220, 255, 80));
         }
     }
@@ -471,11 +471,11 @@ private PlayerSnapshot? FindSelf() => _snapshot is null ? null : (_assignment is
         // One uniform scale fits the 1920×1080 world into the screen minus a 24 px side margin
         // each way and 150 px vertically (104 px above for the HUD bar); e.g. a 1280×720 window
         // gives min(1232/1920, 570/1080) ≈ 0.528.
-        var scale = MathF.Min((Raylib.GetScreenWidth() - 48) / 1920f, (Raylib.GetScreenHeight() - 150) / 1080f);
+        var scale = MathF.Min((Raylib.GetScreenWidth() - 48) / MapDefinition.Width, (Raylib.GetScreenHeight() - 150) / MapDefinition.Height);
         // The world is centred horizontally and centred in the space below the 104 px top offset;
         // every world-space drawing and the aim origin go through this, so changing it moves hit
         // aiming too.
-        return new((Raylib.GetScreenWidth() - 1920f * scale) / 2 + x * scale, 104 + (Raylib.GetScreenHeight() - 150 - 1080f * scale) / 2 + y * scale);
+        return new((Raylib.GetScreenWidth() - MapDefinition.Width * scale) / 2 + x * scale, 104 + (Raylib.GetScreenHeight() - 150 - MapDefinition.Height * scale) / 2 + y * scale);
     }
     private static string ModeFa(GameMode mode) => mode switch { GameMode.TeamDeathmatch => "تیم دث مچ", GameMode.Duel => "دوئل", GameMode.Survival => "بقا / PvE", _ => "دث مچ" };
     private static string WeaponFa(WeaponKind weapon) => weapon switch { WeaponKind.Ak47 => "AK-47", WeaponKind.Smg => "SMG", WeaponKind.Shotgun => "شاتگان", WeaponKind.Marksman => "تک تیر", _ => "کلت" };
