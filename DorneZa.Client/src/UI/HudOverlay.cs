@@ -1,5 +1,5 @@
 using Raylib_CsLo;
-using Color = Raylib_CsLo.Color;          // ✅ Force Raylib color
+using Color = Raylib_CsLo.Color;          // Force Raylib color
 using DorneZa.Client.Auth;
 using DorneZa.Client.Rendering;
 using DorneZa.Client.Services;
@@ -30,22 +30,22 @@ public sealed class HudOverlay {
     var x = screenWidth - w - 160;
     var y = 12;
 
-    TextRenderer.Draw(msg, x, y, 18, Raylib_CsLo.Raylib.RAYWHITE);
-    TextRenderer.Draw($"K:{_stats.Kills} D:{_stats.Deaths} H:{_stats.Hits}  W:{_stats.Wins} L:{_stats.Losses}", x, y + 24, 18, Raylib_CsLo.Raylib.LIGHTGRAY);
-    TextRenderer.Draw("TAB: Toggle Leaderboard", x, y + 46, 16, Raylib_CsLo.Raylib.GRAY);
+    TextRenderer.Draw(msg, x, y, 18, Raylib.RAYWHITE);
+    TextRenderer.Draw($"K:{_stats.Kills} D:{_stats.Deaths} H:{_stats.Hits}  W:{_stats.Wins} L:{_stats.Losses}", x, y + 24, 18, Raylib.LIGHTGRAY);
+    TextRenderer.Draw("TAB: Toggle Leaderboard", x, y + 46, 16, Raylib.GRAY);
 
     // Rebuilt every frame from the measured text width, so the button tracks name or version
     // length changes.
     _btnLogout = new Rectangle(x + w + 12, y, 120, 22);
 
-    Raylib_CsLo.Raylib.DrawRectangleRec(_btnLogout, new Color(80, 30, 30, 255));
-    Raylib_CsLo.Raylib.DrawRectangleLinesEx(_btnLogout, 1, Raylib_CsLo.Raylib.WHITE);
-    TextRenderer.Draw("Logout", (int)_btnLogout.x + 28, (int)_btnLogout.y + 2, 18, Raylib_CsLo.Raylib.WHITE);
+    Raylib.DrawRectangleRec(_btnLogout, new Color(80, 30, 30, 255));
+    Raylib.DrawRectangleLinesEx(_btnLogout, 1, Raylib.WHITE);
+    TextRenderer.Draw("Logout", (int)_btnLogout.x + 28, (int)_btnLogout.y + 2, 18, Raylib.WHITE);
 
     // Click is tested only after drawing and only while authenticated, since the early return
     // skips it otherwise.
-    if (Raylib_CsLo.Raylib.IsMouseButtonPressed(MouseButton.MOUSE_BUTTON_LEFT)
-        && Raylib_CsLo.Raylib.CheckCollisionPointRec(Raylib_CsLo.Raylib.GetMousePosition(), _btnLogout)) {
+    if (Raylib.IsMouseButtonPressed(MouseButton.MOUSE_BUTTON_LEFT)
+        && Raylib.CheckCollisionPointRec(Raylib.GetMousePosition(), _btnLogout)) {
       _auth.Logout();
     }
   }
